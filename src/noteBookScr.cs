@@ -38,14 +38,10 @@ public class noteBookScr : MonoBehaviour
     public void updatechn(string nv)
     {
         searchBar = nv;
-        // Clearing the search does not trigger a rebuild, so the last filtered list stays on
-        // screen.
-        if(searchBar != ""){
-            done = false;
-            foreach(GameObject gb in wordList)
-            {
-                Destroy(gb);
-            }
+        done = false;
+        foreach(GameObject gb in wordList)
+        {
+            Destroy(gb);
         }
     }
     // Update is called once per frame

@@ -121,13 +121,15 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void WordBookListsEveryWordAndSearchesByEnglishPrefix()
+    public void WordBookListsEveryWordAndSearchesByEnglishPrefixUntilCleared()
     {
         Scene scene = WithWords("apple", "苹果", "banana", "香蕉", "apricot", "杏子");
         scene.Run("click toBook");
         Assert.Equal(new[] { "apple 苹果", "banana 香蕉", "apricot 杏子" }, Rows(scene));
         scene.Run("type cpt ap");
         Assert.Equal(new[] { "apple 苹果", "apricot 杏子" }, Rows(scene));
+        scene.Run("type cpt");
+        Assert.Equal(new[] { "apple 苹果", "banana 香蕉", "apricot 杏子" }, Rows(scene));
     }
 
     static IEnumerable<string> Rows(Scene scene)
