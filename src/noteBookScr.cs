@@ -97,6 +97,8 @@ public class noteBookScr : MonoBehaviour
     
     public void returnBck()
     {
+        // Leaving drops the rows, so the list is built again from the words when the book reopens.
+        updatechn(searchBar);
         ckr.backtoMenu();
     }
 }

@@ -121,7 +121,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void WordBookListsEveryWordAndSearchesByEnglishPrefixUntilCleared()
+    public void WordBookListsEveryWordAndSearchesByEnglishPrefixUntilClearedAndShowsWordsAddedSinceLastOpened()
     {
         Scene scene = WithWords("apple", "苹果", "banana", "香蕉", "apricot", "杏子");
         scene.Run("click toBook");
@@ -130,6 +130,9 @@ public class JobTests : IDisposable
         Assert.Equal(new[] { "apple 苹果", "apricot 杏子" }, Rows(scene));
         scene.Run("type cpt");
         Assert.Equal(new[] { "apple 苹果", "banana 香蕉", "apricot 杏子" }, Rows(scene));
+        foreach (string line in new[] { "click bck", "click addNewWord", "type engIpt cherry", "type chnIpt 樱桃", "click afirm", "click bck", "click toBook" })
+            scene.Run(line);
+        Assert.Equal(new[] { "apple 苹果", "banana 香蕉", "apricot 杏子", "cherry 樱桃" }, Rows(scene));
     }
 
     static IEnumerable<string> Rows(Scene scene)
