@@ -29,8 +29,7 @@ public class jsonReader : MonoBehaviour
     {
         // The whole file is rewritten on each save, so every answer and every added word costs a
         // full write.
-        JsonData jd = (JsonData)JsonMapper.ToJson(dct);
-        File.WriteAllText(Application.dataPath + "/test.json",jd.ToString());
+        File.WriteAllText(Application.dataPath + "/test.json",JsonMapper.ToJson(dct));
     }
     public void addNew(string eng, string chn)
     {
