@@ -15,11 +15,11 @@ public class ceTestSc : MonoBehaviour
     public Text res;
     public Text tit;
     private string eng = "default";
-    private string chn = "default";
+    private string typed = "default";
     private bool firstTime = true;
     private string resChn = "";
     KeyValuePair<string,string> kpr;
-    List<KeyValuePair<string,string>> list1 = new List<KeyValuePair<string,string>>();
+    List<KeyValuePair<string,string>> remaining = new List<KeyValuePair<string,string>>();
     // Start is called before the first frame update
     void Start()
     {
@@ -36,17 +36,17 @@ public class ceTestSc : MonoBehaviour
     /// </summary>
     public void updatechn(string nv)
     {
-        chn = nv;
-        if(eng == chn && eng != ""){
-            if (chn != "")
+        typed = nv;
+        if(eng == typed && eng != ""){
+            if (typed != "")
             {
                 Debug.Log("l1");
                 correct = true;
-                res.text = "剩余" + list1.Count.ToString();
+                res.text = "剩余" + remaining.Count.ToString();
                 cpt.text = "";
                 // The count shown above was taken before this removal, so it still includes the
                 // word just answered.
-                list1.Remove(kpr);             
+                remaining.Remove(kpr);             
                 // Checked entries are keyed by the Chinese word, so the Chinese key is tested
                 // here, not the English one.
                 if(!jdr.checkCheckChn(resChn)){
@@ -70,7 +70,7 @@ public class ceTestSc : MonoBehaviour
     {
         // An empty list means either the first frame or a finished round; after a finished round
         // the stored progress is wiped so every word comes back.
-        if(list1.Count == 0)
+        if(remaining.Count == 0)
         {
             if(!firstTime){
                 jdr.dct.checkedChn = new Dictionary<string,string>();
@@ -78,20 +78,19 @@ public class ceTestSc : MonoBehaviour
             }
             // Index 3 is checkedChn and 1 is chnEng; words already answered in an earlier session
             // are left out of the new list.
-            Dictionary<string,string> kns = jdr.dct.getDict(3);
-            Dictionary<string,string> kns2 = jdr.dct.getDict(1);
-            foreach(KeyValuePair<string,string> kp in kns2){
-                if(!kns.ContainsKey(kp.Key))
-                    list1.Add(kp);
+            Dictionary<string,string> answered = jdr.dct.getDict(3);
+            Dictionary<string,string> words = jdr.dct.getDict(1);
+            foreach(KeyValuePair<string,string> kp in words){
+                if(!answered.ContainsKey(kp.Key))
+                    remaining.Add(kp);
             }
             firstTime = false;
         }
-        if(correct && list1.Count > 0){
-            res.text = "剩余" + list1.Count.ToString();
-            // The int overload of Random.Range excludes the upper bound, so li always falls
+        if(correct && remaining.Count > 0){
+            res.text = "剩余" + remaining.Count.ToString();
+            // The int overload of Random.Range excludes the upper bound, so the index always falls
             // between 0 and Count-1.
-            int li = Random.Range(0,list1.Count);
-            kpr = list1[li];
+            kpr = remaining[Random.Range(0,remaining.Count)];
             eng = kpr.Value;
             resChn = kpr.Key;
             tit.text = resChn;

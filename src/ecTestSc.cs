@@ -16,11 +16,11 @@ public class ecTestSc : MonoBehaviour
     public Text res;
     public Text tit;
     private string eng = "default";
-    private string chn = "default";
+    private string typed = "default";
     private bool firstTime = true;
     private string resChn = "";
     KeyValuePair<string,string> kpr;
-    List<KeyValuePair<string,string>> list1 = new List<KeyValuePair<string,string>>() ;
+    List<KeyValuePair<string,string>> remaining = new List<KeyValuePair<string,string>>() ;
     // Start is called before the first frame update
     void Start()
     {
@@ -33,17 +33,17 @@ public class ecTestSc : MonoBehaviour
 
     public void updatechn(string nv)
     {
-        chn = nv;
+        typed = nv;
         // A substring check, so typing even one correct character counts as a right answer.
-        if(resChn.Contains(chn) && eng != ""){
-            if (chn != "")
+        if(resChn.Contains(typed) && eng != ""){
+            if (typed != "")
             {
                 Debug.Log("l1");
                 correct = true;
                 // Shows the count from before the removal below.
-                res.text = "剩余" + list1.Count.ToString();
+                res.text = "剩余" + remaining.Count.ToString();
                 cpt.text = "";
-                list1.Remove(kpr);             
+                remaining.Remove(kpr);             
                 if(!jdr.checkCheckEng(eng)){
                     jdr.addEngCheck(eng, resChn);
                     jdr.saveJson();
@@ -64,7 +64,7 @@ public class ecTestSc : MonoBehaviour
     {
         // After a full round checkedEng is cleared and saved, which starts a new cycle; on the
         // first pass earlier progress is kept.
-        if(list1.Count == 0)
+        if(remaining.Count == 0)
         {
             if(!firstTime){
                 jdr.dct.checkedEng = new Dictionary<string,string>();
@@ -72,18 +72,17 @@ public class ecTestSc : MonoBehaviour
             }
             // Index 2 is checkedEng and 0 is engChn; only English words not yet answered go into
             // the list.
-            Dictionary<string,string> kns = jdr.dct.getDict(2);
-            Dictionary<string,string> kns2 = jdr.dct.getDict(0);
-            foreach(KeyValuePair<string,string> kp in kns2){
-                if(!kns.ContainsKey(kp.Key))
-                    list1.Add(kp);
+            Dictionary<string,string> answered = jdr.dct.getDict(2);
+            Dictionary<string,string> words = jdr.dct.getDict(0);
+            foreach(KeyValuePair<string,string> kp in words){
+                if(!answered.ContainsKey(kp.Key))
+                    remaining.Add(kp);
             }
             firstTime = false;
         }
-        if(correct && list1.Count > 0){
-            res.text = "剩余" + list1.Count.ToString();
-            int li = Random.Range(0,list1.Count);
-            kpr = list1[li];
+        if(correct && remaining.Count > 0){
+            res.text = "剩余" + remaining.Count.ToString();
+            kpr = remaining[Random.Range(0,remaining.Count)];
             eng = kpr.Key;
             resChn = kpr.Value;
             tit.text = eng;
