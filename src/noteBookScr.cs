@@ -11,7 +11,7 @@ public class noteBookScr : MonoBehaviour
     /// Starts false, so the full list is built on the first frame.
     /// </summary>
     private bool done;
-    private int heig;
+    private int height;
     public Button bck;
     public clickers ckr;
     public GameObject prefeb1;
@@ -71,12 +71,11 @@ public class noteBookScr : MonoBehaviour
                 }
                 engChn = tmpengChn;
             }
-            int qt = engChn.Count;
             // Each row is 110 units tall with a 10-unit margin, so 3 entries give 340.
-            heig = 110 * qt + 10;
+            height = 110 * engChn.Count + 10;
             RectTransform ct = UiCont.GetComponent<RectTransform>();
-            ct.sizeDelta = new Vector2(ct.sizeDelta.x, heig);
-            int qtt = 0;
+            ct.sizeDelta = new Vector2(ct.sizeDelta.x, height);
+            int index = 0;
             foreach(KeyValuePair<string,string> kp in engChn)
             {
                 GameObject tmp = Instantiate(prefeb1);
@@ -85,8 +84,8 @@ public class noteBookScr : MonoBehaviour
                 // the row lands in the list.
                 tmp.transform.parent = UiCont.transform;
                 // Rows are stacked downward from the top: row 0 sits at y=-10 and row 1 at y=-120.
-                tmp.GetComponent<RectTransform>().localPosition = new Vector2(-540, -110 * qtt - 10);
-                qtt += 1;
+                tmp.GetComponent<RectTransform>().localPosition = new Vector2(-540, -110 * index - 10);
+                index += 1;
                 wordList.Add(tmp);
             }
 
